@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.RoofBolter.Enums;
+
+/// <summary>
+/// 预应力锚杆 - 图片类型（终端数值编码）
+/// </summary>
+public enum RoofBolterPicType
+{
+}

@@ -1,0 +1,8 @@
+namespace Zalvotia.Ics.RoofBolter.Enums;
+
+/// <summary>
+/// 预应力锚杆 - 围岩等级（终端数值编码）
+/// </summary>
+public enum RoofBolterSurroundGrade
+{
+}
