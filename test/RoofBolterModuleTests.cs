@@ -146,11 +146,11 @@ public class RoofBolterModuleTests : IAsyncLifetime
             new[] { "IcsRoofBolterClients", "IcsRoofBolterPhotos", "IcsRoofBolterRecords", "IcsRoofBolterTestData" },
             tables.OrderBy(x => x, StringComparer.Ordinal));
         int? MaxLength(Type type, string name) => model.FindEntityType(type)!.FindProperty(name)!.GetMaxLength();
-        Assert.Equal(64, MaxLength(typeof(RoofBolterRecord), nameof(RoofBolterRecord.SerialNo)));
-        Assert.Equal(256, MaxLength(typeof(RoofBolterRecord), nameof(RoofBolterRecord.ProjectName)));
-        Assert.Equal(1024, MaxLength(typeof(RoofBolterRecord), nameof(RoofBolterRecord.Semarks)));
-        Assert.Equal(256, MaxLength(typeof(RoofBolterClient), nameof(RoofBolterClient.Name)));
-        Assert.Equal(64, MaxLength(typeof(RoofBolterPhoto), nameof(RoofBolterPhoto.SerialNo)));
+        Assert.Equal(RoofBolterDbProperties.MaxLength_Code, MaxLength(typeof(RoofBolterRecord), nameof(RoofBolterRecord.SerialNo)));
+        Assert.Equal(RoofBolterDbProperties.MaxLength_Name, MaxLength(typeof(RoofBolterRecord), nameof(RoofBolterRecord.ProjectName)));
+        Assert.Equal(RoofBolterDbProperties.MaxLength_Text, MaxLength(typeof(RoofBolterRecord), nameof(RoofBolterRecord.Semarks)));
+        Assert.Equal(RoofBolterDbProperties.MaxLength_Name, MaxLength(typeof(RoofBolterClient), nameof(RoofBolterClient.Name)));
+        Assert.Equal(RoofBolterDbProperties.MaxLength_Code, MaxLength(typeof(RoofBolterPhoto), nameof(RoofBolterPhoto.SerialNo)));
         Assert.Equal(nameof(RoofBolterTestData.RecordId),
             model.FindEntityType(typeof(RoofBolterTestData))!.GetForeignKeys().Single().Properties.Single().Name);
     }
